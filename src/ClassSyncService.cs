@@ -29,6 +29,10 @@ namespace BrareNix
         /// ownLog
         /// </summary>
         public ServerLog Log;
+        /// <summary>
+        /// Lizenzprüfung, an jedes Profil weitergegeben
+        /// </summary>
+        public ClassBrataVanCheck clBrataVanCheck;
 
         #region Sync Timer/Profiles
 
@@ -166,6 +170,7 @@ namespace BrareNix
                 {
                     BrataVanSyncProfile clProfile = new BrataVanSyncProfile();
                     clProfile.Database = clSettings.Database;
+                    clProfile.clBrataVanCheck = clBrataVanCheck;
                     clProfile.LoadProfile(Convert.ToInt32(dr["id_profile"]));
                     lstProfiles.Add(clProfile);
                 }

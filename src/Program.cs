@@ -130,6 +130,7 @@ namespace BrareNix
                 // The licence status is determined once here, before the decision to start or stop
                 // the service.
                 clBrataVanCheck = new ClassBrataVanCheck(clSettings);
+                clSyncService.clBrataVanCheck = clBrataVanCheck;
                 clBrataVanCheck.UpdateLicenseStatus();
                 // The handler is subscribed before StartService or StopService is called, so the
                 // first state change already updates the tray icon and the status window.
