@@ -46,7 +46,7 @@ namespace Microsoft.Exchange.WebServices.Data
     /// <summary>A folder as loaded from the store.</summary>
     public class Folder
     {
-        internal Folder(ExchangeService service, FolderData data)
+        internal Folder(FolderData data)
         {
             Id = new FolderId(data.Id);
             DisplayName = data.DisplayName;
@@ -56,7 +56,7 @@ namespace Microsoft.Exchange.WebServices.Data
         /// <summary>Loads a folder.</summary>
         public static Folder Bind(ExchangeService service, FolderId id)
         {
-            return Store.Run(service, id.Mailbox, false, box => new Folder(service, Store.Folder(box, id)));
+            return Store.Run(service, id.Mailbox, false, box => new Folder(Store.Folder(box, id)));
         }
 
         /// <summary>The folder's id.</summary>

@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
 
 namespace Microsoft.Exchange.WebServices.Data
@@ -42,7 +41,7 @@ namespace Microsoft.Exchange.WebServices.Data
                     found = found.Where(searchFilter.Matches).ToList();
                 FindFoldersResults results = new FindFoldersResults();
                 foreach (FolderData f in found.Skip(view.Offset).Take(view.PageSize))
-                    results.Folders.Add(new Folder(this, f));
+                    results.Folders.Add(new Folder(f));
                 results.SetPage(found.Count, view.Offset, results.Folders.Count);
                 return results;
             });

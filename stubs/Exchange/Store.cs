@@ -10,6 +10,8 @@ using Newtonsoft.Json;
 
 namespace Microsoft.Exchange.WebServices.Data
 {
+#pragma warning disable 0649 // filled by the JSON reader
+
     #region File format
 
     /// <summary>One mailbox file.</summary>
@@ -76,6 +78,8 @@ namespace Microsoft.Exchange.WebServices.Data
     }
 
     #endregion
+
+#pragma warning restore 0649
 
     /// <summary>Does the server's work on the mailbox files.</summary>
     internal static class Store

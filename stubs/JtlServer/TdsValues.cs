@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace JtlServer
@@ -210,7 +211,7 @@ namespace JtlServer
                 for (int i = 0; i < n; i++)
                 {
                     try { row[i] = reader.IsDBNull(i) ? null : reader.GetValue(i); }
-                    catch (FormatException) { row[i] = null; }
+                    catch (Exception ex) when (!(ex is SqliteException)) { row[i] = null; }
                 }
                 rows.Add(row);
             }
@@ -265,6 +266,7 @@ namespace JtlServer
                     else if (v is double || v is decimal || v is float) return Kind.Float;
                     else if (v is DateTime) return Kind.DateTime;
                     else if (v is bool) return Kind.Bit;
+                    else if (v is string t && Regex.IsMatch(t, @"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d$")) return Kind.DateTime; // GETDATE(), MAX(dErstellt)
                 }
                 if (kind == Kind.Int4 && v is long l && (l > int.MaxValue || l < int.MinValue)) kind = Kind.Int8;
                 if (kind == Kind.NVarChar && Convert.ToString(v, CultureInfo.InvariantCulture).Length > 4000) kind = Kind.NVarCharMax;
@@ -272,8 +274,31 @@ namespace JtlServer
             return kind;
         }
 
+        /// <summary>The value in the column's type; null when it does not convert (so a row is never cut short).</summary>
+        static object Normalize(Kind kind, object v)
+        {
+            var inv = CultureInfo.InvariantCulture;
+            try
+            {
+                switch (kind)
+                {
+                    case Kind.Int4: return Convert.ToInt32(v, inv);
+                    case Kind.Int8: return Convert.ToInt64(v, inv);
+                    case Kind.Bit: return v is string s ? s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase) : Convert.ToBoolean(v, inv);
+                    case Kind.Float: return Convert.ToDouble(v, inv);
+                    case Kind.DateTime: return v is DateTime ? v : DateTime.Parse(Convert.ToString(v, inv), inv);
+                    default: return v is byte[] b ? BitConverter.ToString(b) : Convert.ToString(v, inv);
+                }
+            }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
+            {
+                return null;
+            }
+        }
+
         static void WriteValue(BinaryWriter w, Kind kind, object v)
         {
+            v = v == null ? null : Normalize(kind, v);
             if (v == null)
             {
                 if (kind == Kind.NVarChar) w.Write((ushort)0xFFFF);
@@ -283,13 +308,13 @@ namespace JtlServer
             }
             switch (kind)
             {
-                case Kind.Int4: w.Write((byte)4); w.Write(Convert.ToInt32(v, CultureInfo.InvariantCulture)); break;
-                case Kind.Int8: w.Write((byte)8); w.Write(Convert.ToInt64(v, CultureInfo.InvariantCulture)); break;
-                case Kind.Bit: w.Write((byte)1); w.Write(Convert.ToBoolean(v is string s ? (object)(s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase)) : v) ? (byte)1 : (byte)0); break;
-                case Kind.Float: w.Write((byte)8); w.Write(Convert.ToDouble(v, CultureInfo.InvariantCulture)); break;
+                case Kind.Int4: w.Write((byte)4); w.Write((int)v); break;
+                case Kind.Int8: w.Write((byte)8); w.Write((long)v); break;
+                case Kind.Bit: w.Write((byte)1); w.Write((bool)v); break;
+                case Kind.Float: w.Write((byte)8); w.Write((double)v); break;
                 case Kind.DateTime:
                     {
-                        DateTime d = v is DateTime dt ? dt : DateTime.Parse(Convert.ToString(v, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                        var d = (DateTime)v;
                         w.Write((byte)8);
                         w.Write((d.Date - baseDate).Days);
                         w.Write((uint)Math.Min(Math.Round(d.TimeOfDay.TotalMilliseconds * 0.3), 25919999));
@@ -297,7 +322,7 @@ namespace JtlServer
                     }
                 default:
                     {
-                        byte[] b = Encoding.Unicode.GetBytes(v is byte[] bytes ? BitConverter.ToString(bytes) : Convert.ToString(v, CultureInfo.InvariantCulture));
+                        byte[] b = Encoding.Unicode.GetBytes((string)v);
                         if (kind == Kind.NVarChar) w.Write((ushort)b.Length);
                         else
                         {

@@ -7,7 +7,7 @@ CREATE TABLE tFirma (kFirma INT, cName NVARCHAR(255));
 INSERT INTO tFirma VALUES (1, 'BrataVan Demo GmbH');
 CREATE TABLE tKundenGruppe (kKundenGruppe INT, cName NVARCHAR(255));
 INSERT INTO tKundenGruppe VALUES (1, 'Endkunden'), (2, 'Händler'), (3, 'Großkunden');
-CREATE TABLE tkunde (kKunde INTEGER PRIMARY KEY, cKundenNr NVARCHAR(30), kKundenGruppe INT, cHerkunft NVARCHAR(255), dErstellt DATETIME);
+CREATE TABLE tkunde (kKunde INTEGER PRIMARY KEY, cKundenNr NVARCHAR(30), kKundenGruppe INT, cHerkunft NVARCHAR(255) COLLATE NOCASE, dErstellt DATETIME);
 CREATE TABLE tAdresse (kAdresse INTEGER PRIMARY KEY, kKunde INT, nStandard INT, cFirma NVARCHAR(255), cAnrede NVARCHAR(30),
   cVorname NVARCHAR(255), cName NVARCHAR(255), cStrasse NVARCHAR(255), cPLZ NVARCHAR(24), cOrt NVARCHAR(255), cLand NVARCHAR(255),
   cISO NVARCHAR(5), cTel NVARCHAR(255), cMobil NVARCHAR(255), cFax NVARCHAR(255), cMail NVARCHAR(255));
