@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -116,8 +115,6 @@ namespace DevComponents.AdvTree
             tree.AddColumn(column);
             return list.Count - 1;
         }
-        /// <summary>Index of <paramref name="column"/> or -1.</summary>
-        public int IndexOf(ColumnHeader column) => list.IndexOf(column);
         /// <inheritdoc/>
         public IEnumerator<ColumnHeader> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -130,8 +127,6 @@ namespace DevComponents.AdvTree
         internal Node Parent;
         /// <summary>Creates an empty cell.</summary>
         public Cell() { }
-        /// <summary>Creates a cell with text.</summary>
-        public Cell(string text) { this.text = text ?? ""; }
         /// <summary>Cell text, shown in the list sub-item of the same index.</summary>
         public string Text
         {
@@ -184,8 +179,6 @@ namespace DevComponents.AdvTree
             Cells = new CellCollection(this);
             Cells.Add(new Cell());
         }
-        /// <summary>Creates a node with text.</summary>
-        public Node(string text) : this() { Text = text; }
 
         /// <summary>Name of the node.</summary>
         public string Name { get; set; }
@@ -209,10 +202,6 @@ namespace DevComponents.AdvTree
         }
         /// <summary>Check state (that of the list item).</summary>
         public bool Checked { get => Item.Checked; set => Item.Checked = value; }
-        /// <summary>True while the node is selected.</summary>
-        public bool IsSelected => Item.Selected;
-        /// <summary>The tree holding the node, or null.</summary>
-        public AdvTree TreeControl => Item.ListView as AdvTree;
 
         /// <summary>Raised when a mouse button is released over the node's row; sender is the node.</summary>
         public event MouseEventHandler NodeMouseUp;
@@ -240,10 +229,6 @@ namespace DevComponents.AdvTree
         public void Remove(Node node) { if (node.Item.ListView == tree) tree.Items.Remove(node.Item); }
         /// <summary>Removes all nodes.</summary>
         public void Clear() => tree.Items.Clear();
-        /// <summary>True when the node is in this collection.</summary>
-        public bool Contains(Node node) => node.Item.ListView == tree;
-        /// <summary>Index of the node or -1.</summary>
-        public int IndexOf(Node node) => node.Item.ListView == tree ? node.Item.Index : -1;
 
         /// <summary>Sorts by the first column that has a SortDirection, through its SortComparer
         /// (Ascending) or SortComparerReverse (Descending); without one, by that column's cell text.</summary>
@@ -285,6 +270,7 @@ namespace DevComponents.AdvTree
     public class AdvTree : ListView, ISupportInitialize
     {
         private readonly WF.ColumnHeader implicitColumn = new WF.ColumnHeader();
+        private bool reordering;
 
         /// <summary>Creates an empty tree.</summary>
         public AdvTree()
@@ -295,13 +281,14 @@ namespace DevComponents.AdvTree
             HeaderStyle = ColumnHeaderStyle.None;
             base.Columns.Add(implicitColumn);
             Nodes = new NodeCollection(this);
-            Columns = new ColumnHeaderCollection(this);
+            Columns = new global::DevComponents.AdvTree.ColumnHeaderCollection(this);
+            ColumnReordered += ReorderedColumn;
         }
 
         /// <summary>Top-level nodes.</summary>
         public NodeCollection Nodes { get; }
         /// <summary>Columns.</summary>
-        public new ColumnHeaderCollection Columns { get; }
+        public new global::DevComponents.AdvTree.ColumnHeaderCollection Columns { get; }
         /// <summary>Nodes whose check box is checked, in display order.</summary>
         public List<Node> CheckedNodes => Nodes.Where(n => n.Checked).ToList();
         /// <summary>Selected nodes, in display order (a snapshot).</summary>
@@ -361,9 +348,21 @@ namespace DevComponents.AdvTree
 
         internal void SortItems(IComparer nodeComparer)
         {
-            ListViewItemSorter = new ItemComparer(nodeComparer);
-            Sort();
-            ListViewItemSorter = null;
+            // Stable sort done here (ListView.Sort needs a window handle under Mono); the items are
+            // re-added in the new order with their selection kept.
+            List<ListViewItem> items = Items.Cast<ListViewItem>().ToList();
+            List<ListViewItem> sorted = items.OrderBy(i => i.Tag, Comparer<object>.Create(nodeComparer.Compare)).ToList();
+            if (sorted.SequenceEqual(items)) return;
+            List<ListViewItem> selected = SelectedItems.Cast<ListViewItem>().ToList();
+            ListViewItem focused = FocusedItem;
+            reordering = true;
+            BeginUpdate();
+            Items.Clear();
+            Items.AddRange(sorted.ToArray());
+            foreach (ListViewItem i in selected) i.Selected = true;
+            if (focused != null) focused.Focused = true;
+            EndUpdate();
+            reordering = false;
         }
 
         private ColumnHeader Column(WF.ColumnHeader header) => Columns.FirstOrDefault(c => c.Header == header);
@@ -379,7 +378,7 @@ namespace DevComponents.AdvTree
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
+            if (!reordering) SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <inheritdoc/>
@@ -427,23 +426,15 @@ namespace DevComponents.AdvTree
             if (e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count) ColumnResized?.Invoke(Columns[e.ColumnIndex], EventArgs.Empty);
         }
 
-        /// <inheritdoc/>
-        protected override void OnColumnReordered(ColumnReorderedEventArgs e)
+        // Mono raises ColumnReordered without calling OnColumnReordered, so the event is handled.
+        private void ReorderedColumn(object sender, ColumnReorderedEventArgs e)
         {
-            base.OnColumnReordered(e);
             ColumnHeader col = Column(e.Header);
             if (e.Cancel || col == null || ColumnMoved == null) return;
             // The list applies the new order after this event; report the move once it is done.
             var args = new ColumnMovedEventArgs(col, e.OldDisplayIndex, e.NewDisplayIndex);
             if (IsHandleCreated) BeginInvoke(new Action(() => ColumnMoved?.Invoke(this, args)));
             else ColumnMoved(this, args);
-        }
-
-        private sealed class ItemComparer : IComparer
-        {
-            private readonly IComparer nodes;
-            public ItemComparer(IComparer nodes) { this.nodes = nodes; }
-            public int Compare(object x, object y) => nodes.Compare(((ListViewItem)x).Tag, ((ListViewItem)y).Tag);
         }
     }
 }

@@ -138,7 +138,17 @@ namespace DevComponents.DotNetBar
         /// <summary>Enabled state.</summary>
         public bool Enabled { get => enabled; set { enabled = value; StripItem.Enabled = value; } }
         /// <summary>Visibility.</summary>
-        public bool Visible { get => StripItem.Available; set => StripItem.Available = value; }
+        public bool Visible
+        {
+            get => StripItem.Available;
+            set
+            {
+                StripItem.Available = value;
+                // Mono leaves a hosted control (the progress bar) on screen, so it is hidden too.
+                if (StripItem is ToolStripControlHost host) host.Control.Visible = value;
+                StripItem.Owner?.PerformLayout();
+            }
+        }
         /// <summary>User data.</summary>
         public object Tag { get; set; }
         /// <summary>Starts a group (a gap before the item; a separator in popups).</summary>
@@ -273,6 +283,7 @@ namespace DevComponents.DotNetBar
         {
             Items = new SubItemsCollection(this);
             GripStyle = ToolStripGripStyle.Hidden;
+            RenderMode = ToolStripRenderMode.System;
             ShowItemToolTips = true;
         }
         /// <summary>The bar's items.</summary>
