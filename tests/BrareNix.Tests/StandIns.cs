@@ -22,7 +22,7 @@ namespace BrareNix.Tests
 
         public StandIns()
         {
-            string sRoot = Path.GetDirectoryName(typeof(StandIns).Assembly.Location);
+            string sRoot = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(sRoot, "BrataVan-ContactSync.sln")))
             {
                 sRoot = Path.GetDirectoryName(sRoot);
@@ -34,7 +34,7 @@ namespace BrareNix.Tests
             tlFree.Start();
             iJtlPort = ((IPEndPoint)tlFree.LocalEndpoint).Port;
             tlFree.Stop();
-            pJtl = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", typeof(JtlServer.Program).Assembly.Location, iJtlPort, Path.Combine(sTempDir, "jtl")))
+            pJtl = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JtlServer.exe"), iJtlPort, Path.Combine(sTempDir, "jtl")))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true

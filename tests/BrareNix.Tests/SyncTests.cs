@@ -151,7 +151,7 @@ namespace BrareNix.Tests
             cspNewest.SyncLimitMode = BrataVanSyncProfile.LimitMode.RegisteredDESC;
             StandIns.Sync(cspNewest);
             AssertResult(cspNewest, 3, 0, 0);
-            Assert.Equal(new[] { "Brammertz", "Oswaldt", "Ostwald", "Privat" }, Contacts(cspNewest).Keys.OrderBy(s => s));
+            Assert.Equal(new[] { "Brammertz", "Ostwald", "Oswaldt", "Privat" }, Contacts(cspNewest).Keys.OrderBy(s => s));
 
             // Only the chosen origins; the limit applies after the filter
             cspProfile.SyncSources = new List<string> { "Amazon", "eBay" };
