@@ -33,6 +33,16 @@ namespace DevComponents.DotNetBar.Controls
         public new DrawMode DrawMode { get; set; }
         /// <summary>Visual style (stored only).</summary>
         public eDotNetBarStyle Style { get; set; }
+
+        /// <inheritdoc/>
+        protected override void OnDropDown(EventArgs e)
+        {
+            int count = Items.Count;
+            base.OnDropDown(e);
+            // Items that a DropDown handler adds to an empty list show in the list that opens.
+            if (count == 0 && Items.Count > 0 && IsHandleCreated)
+                BeginInvoke(new MethodInvoker(() => { DroppedDown = false; DroppedDown = true; }));
+        }
     }
 
     /// <summary>Check box; with <see cref="eCheckBoxStyle.RadioButton"/> it acts as a radio button among

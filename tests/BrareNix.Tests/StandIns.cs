@@ -7,6 +7,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using GarveZa;
 
+// EWS_STANDIN_DIR is one value per process, so the tests run one after another
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BrareNix.Tests
 {
     /// <summary>
