@@ -35,12 +35,6 @@ namespace Microsoft.Exchange.WebServices.Data
         internal WellKnownFolderName? FolderName { get; private set; }
 
         internal Mailbox Mailbox { get; private set; }
-
-        /// <summary>The unique id or the well-known name.</summary>
-        public override string ToString()
-        {
-            return UniqueId ?? (Mailbox == null ? FolderName.ToString() : FolderName + " (" + Mailbox.Address + ")");
-        }
     }
 
     /// <summary>A folder as loaded from the store.</summary>

@@ -22,15 +22,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         /// <summary>The unique id.</summary>
         public string UniqueId { get; private set; }
-
-        /// <summary>The unique id.</summary>
-        public override string ToString() { return UniqueId; }
-
-        /// <summary>Equal when the unique ids are.</summary>
-        public override bool Equals(object obj) { return obj is ItemId other && other.UniqueId == UniqueId; }
-
-        /// <summary>Hash of the unique id.</summary>
-        public override int GetHashCode() { return UniqueId == null ? 0 : UniqueId.GetHashCode(); }
     }
 
     /// <summary>Paging of FindItems.</summary>
@@ -211,9 +202,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         /// <summary>The text (null for no body).</summary>
         public static implicit operator string(MessageBody messageBody) { return messageBody == null ? null : messageBody.Text; }
-
-        /// <summary>The text.</summary>
-        public override string ToString() { return Text ?? string.Empty; }
     }
 
     /// <summary>A list of strings (categories).</summary>
@@ -226,27 +214,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         /// <summary>A list with the given strings.</summary>
         public StringList(IEnumerable<string> strings) { list.AddRange(strings); }
-
-        /// <summary>Number of strings.</summary>
-        public int Count { get { return list.Count; } }
-
-        /// <summary>String by index.</summary>
-        public string this[int index] { get { return list[index]; } set { list[index] = value; } }
-
-        /// <summary>Adds a string.</summary>
-        public void Add(string s) { list.Add(s); }
-
-        /// <summary>Adds strings.</summary>
-        public void AddRange(IEnumerable<string> strings) { list.AddRange(strings); }
-
-        /// <summary>Removes all strings.</summary>
-        public void Clear() { list.Clear(); }
-
-        /// <summary>True when the list holds the string.</summary>
-        public bool Contains(string s) { return list.Contains(s); }
-
-        /// <summary>Removes the string; false when absent.</summary>
-        public bool Remove(string s) { return list.Remove(s); }
 
         /// <summary>Enumerates the strings.</summary>
         public IEnumerator<string> GetEnumerator() { return list.GetEnumerator(); }
@@ -265,9 +232,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         /// <summary>An address from text.</summary>
         public static implicit operator EmailAddress(string smtpAddress) { return new EmailAddress(smtpAddress); }
-
-        /// <summary>The address.</summary>
-        public override string ToString() { return Address ?? string.Empty; }
     }
 
     /// <summary>A postal address of a contact.</summary>

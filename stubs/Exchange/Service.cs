@@ -71,31 +71,6 @@ namespace Microsoft.Exchange.WebServices.Data
                 return results;
             });
         }
-
-        /// <summary>Reloads the given items from the store.</summary>
-        public ServiceResponseCollection<ServiceResponse> LoadPropertiesForItems(IEnumerable<Item> items, PropertySet propertySet)
-        {
-            List<Item> list = items.ToList();
-            return Store.Run(this, null, false, box =>
-            {
-                ServiceResponseCollection<ServiceResponse> responses = new ServiceResponseCollection<ServiceResponse>();
-                foreach (Item item in list)
-                {
-                    try
-                    {
-                        if (item.Id == null)
-                            throw new ServiceLocalException("This operation can't be performed because this service object doesn't have an Id.");
-                        item.ReadFrom(Store.Item(box, item.Id));
-                        responses.Add(new ServiceResponse(ServiceResult.Success, null));
-                    }
-                    catch (Exception e) when (e is ServiceResponseException || e is ServiceLocalException)
-                    {
-                        responses.Add(new ServiceResponse(ServiceResult.Error, e.Message));
-                    }
-                }
-                return responses;
-            });
-        }
     }
 
     /// <summary>Base of all credentials.</summary>
@@ -127,59 +102,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         /// <summary>The SMTP address.</summary>
         public string Address { get; set; }
-
-        /// <summary>The address.</summary>
-        public override string ToString()
-        {
-            return Address;
-        }
-    }
-
-    /// <summary>Outcome of one response.</summary>
-    public enum ServiceResult { Success, Warning, Error }
-
-    /// <summary>The response for one item of a batch call.</summary>
-    public class ServiceResponse
-    {
-        internal ServiceResponse(ServiceResult result, string errorMessage)
-        {
-            Result = result;
-            ErrorMessage = errorMessage;
-        }
-
-        /// <summary>Success or error.</summary>
-        public ServiceResult Result { get; private set; }
-
-        /// <summary>The error text, when Result is Error.</summary>
-        public string ErrorMessage { get; private set; }
-    }
-
-    /// <summary>The responses of a batch call.</summary>
-    public sealed class ServiceResponseCollection<TResponse> : IEnumerable<TResponse> where TResponse : ServiceResponse
-    {
-        private readonly List<TResponse> responses = new List<TResponse>();
-
-        internal void Add(TResponse response)
-        {
-            responses.Add(response);
-        }
-
-        /// <summary>Number of responses.</summary>
-        public int Count { get { return responses.Count; } }
-
-        /// <summary>Response by index.</summary>
-        public TResponse this[int index] { get { return responses[index]; } }
-
-        /// <summary>Error when any response failed, else Success.</summary>
-        public ServiceResult OverallResult
-        {
-            get { return responses.Any(r => r.Result == ServiceResult.Error) ? ServiceResult.Error : ServiceResult.Success; }
-        }
-
-        /// <summary>Enumerates the responses.</summary>
-        public IEnumerator<TResponse> GetEnumerator() { return responses.GetEnumerator(); }
-
-        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     /// <summary>The request could not be sent or was refused (connection, 401).</summary>
