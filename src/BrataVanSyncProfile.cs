@@ -154,14 +154,13 @@ namespace BrareNix
         }
 
         /// <summary>
-        /// Speichert das Profil (neu bei ProfileID 0, sonst Aktualisierung)
+        /// Speichert das Profil (neu bei ProfileID 0, sonst Aktualisierung); profile_lastsync schreibt nur der Sync-Lauf
         /// </summary>
         public void SaveProfile()
         {
             Dictionary<string, object> dicValues = new Dictionary<string, object>
             {
                 { "@profile_name", Name },
-                { "@profile_lastsync", LastSync == DateTime.MinValue ? string.Empty : LastSync.ToString("o", CultureInfo.InvariantCulture) },
                 { "@profile_exchange_server", ExchangeServer },
                 { "@profile_exchange_domain", ExchangeDomain },
                 { "@profile_exchange_user", ExchangeUserName },

@@ -54,6 +54,8 @@ namespace BrareNix.Tests
         public void FirstRunCreatesContactsSecondRunChangesNothingJtlChangeIsUpdated()
         {
             BrataVanSyncProfile cspProfile = Profile("JTL-Kunden");
+            BrataVanSyncProfile cspStale = new BrataVanSyncProfile { Database = siStandIns.clSettings.Database };
+            cspStale.LoadProfile(cspProfile.ProfileID);
             StandIns.Sync(cspProfile);
             AssertResult(cspProfile, 8, 0, 0);
             Contact contact = Contacts(cspProfile)["Lindemaier"];
@@ -64,7 +66,8 @@ namespace BrareNix.Tests
             // The standard address, not the second one
             Assert.Equal("Am Sägewerk 3", contact.PhysicalAddresses[PhysicalAddressKey.Business].Street);
 
-            // LastSync is stored with the profile
+            // LastSync is stored with the profile, and saving a copy loaded before the sync keeps it
+            cspStale.SaveProfile();
             BrataVanSyncProfile cspLoaded = new BrataVanSyncProfile { Database = siStandIns.clSettings.Database };
             cspLoaded.LoadProfile(cspProfile.ProfileID);
             Assert.Equal(cspProfile.LastSync, cspLoaded.LastSync);
