@@ -93,26 +93,10 @@ namespace Microsoft.Exchange.WebServices.Data
     }
 
     /// <summary>One page of FindFolders.</summary>
-    public sealed class FindFoldersResults : IEnumerable<Folder>
+    public sealed class FindFoldersResults : PagedResults, IEnumerable<Folder>
     {
         /// <summary>The folders of this page.</summary>
         public Collection<Folder> Folders { get; } = new Collection<Folder>();
-
-        /// <summary>True when more folders follow this page.</summary>
-        public bool MoreAvailable { get; private set; }
-
-        /// <summary>Offset of the next page, when MoreAvailable.</summary>
-        public int? NextPageOffset { get; private set; }
-
-        /// <summary>Number of all matching folders.</summary>
-        public int TotalCount { get; private set; }
-
-        internal void SetPage(int total, int offset, int count)
-        {
-            TotalCount = total;
-            MoreAvailable = offset + count < total;
-            NextPageOffset = MoreAvailable ? offset + count : (int?)null;
-        }
 
         /// <summary>Enumerates the folders.</summary>
         public IEnumerator<Folder> GetEnumerator() { return Folders.GetEnumerator(); }

@@ -48,26 +48,10 @@ namespace Microsoft.Exchange.WebServices.Data
     }
 
     /// <summary>One page of FindItems.</summary>
-    public sealed class FindItemsResults<TItem> : IEnumerable<TItem> where TItem : Item
+    public sealed class FindItemsResults<TItem> : PagedResults, IEnumerable<TItem> where TItem : Item
     {
         /// <summary>The items of this page.</summary>
         public Collection<TItem> Items { get; } = new Collection<TItem>();
-
-        /// <summary>True when more items follow this page.</summary>
-        public bool MoreAvailable { get; private set; }
-
-        /// <summary>Offset of the next page, when MoreAvailable.</summary>
-        public int? NextPageOffset { get; private set; }
-
-        /// <summary>Number of all items.</summary>
-        public int TotalCount { get; private set; }
-
-        internal void SetPage(int total, int offset, int count)
-        {
-            TotalCount = total;
-            MoreAvailable = offset + count < total;
-            NextPageOffset = MoreAvailable ? offset + count : (int?)null;
-        }
 
         /// <summary>Enumerates the items.</summary>
         public IEnumerator<TItem> GetEnumerator() { return Items.GetEnumerator(); }

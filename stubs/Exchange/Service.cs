@@ -73,6 +73,22 @@ namespace Microsoft.Exchange.WebServices.Data
         }
     }
 
+    /// <summary>Paging of one page of FindFolders or FindItems.</summary>
+    public abstract class PagedResults
+    {
+        /// <summary>True when more results follow this page.</summary>
+        public bool MoreAvailable { get; private set; }
+
+        /// <summary>Offset of the next page, when MoreAvailable.</summary>
+        public int? NextPageOffset { get; private set; }
+
+        internal void SetPage(int total, int offset, int count)
+        {
+            MoreAvailable = offset + count < total;
+            NextPageOffset = MoreAvailable ? offset + count : (int?)null;
+        }
+    }
+
     /// <summary>Base of all credentials.</summary>
     public abstract class ExchangeCredentials
     {
