@@ -114,10 +114,12 @@ namespace BrareNix
         public void StopService()
         {
             // A running profile is cancelled first, so that a restart does not leave it syncing in
-            // the background.
+            // the background, and detached, so that its finish does not restart the stopped timer.
             if (RunningProfile != null && RunningProfile.SyncRunning)
             {
                 RunningProfile.CancelSync();
+                RunningProfile.FinishedSync -= RunningProfile_FinishedSync;
+                RunningProfile = null;
             }
 
             if (tmSync != null && tmSync.Enabled)

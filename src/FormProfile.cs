@@ -495,6 +495,9 @@ namespace BrareNix {
                 // An empty result leaves the current list and text untouched.
                 if (listJtlClients.Count > 0) {
 
+                    // Reselecting the client is no change of client, so the sources and their
+                    // check marks stay.
+                    bReloading = true;
                     comboBoxExJtlClient.BeginUpdate();
 
                     comboBoxExJtlClient.Items.Clear();
@@ -515,6 +518,7 @@ namespace BrareNix {
 
                     comboBoxExJtlClient.EndUpdate();
                     comboBoxExJtlClient.Refresh();
+                    bReloading = false;
                 }
 
             }

@@ -91,6 +91,8 @@ namespace BrareNix {
             // The reader walks the whole XML payload and only reacts to category elements; other
             // elements and attributes are skipped.
             XmlTextReader reader = new XmlTextReader(new MemoryStream(configuration.XmlData));
+            // A new load replaces the categories of an earlier one.
+            categories.Clear();
             while (reader.Read())
             {
                 // Elements without attributes are skipped, so a bare category element never
@@ -130,8 +132,7 @@ namespace BrareNix {
                     string name = reader.GetAttribute(CustomSettings.DefaultNameElementName);
 
                     // Dictionary.Add throws on a duplicate or null name, which aborts the rest of
-                    // the load; calling Load twice on one instance throws for the first category
-                    // already present.
+                    // the load.
                     categories.Add(name, new Category(name, MasterCategoryList.CategoryColors[color]));
                 }
             }

@@ -621,7 +621,8 @@ namespace BrareNix
             {
                 buttonItemEditSyncProfile.Enabled = false;
                 buttonItemDeleteSyncProfile.Enabled = true;
-                buttonItemStartSync.Enabled = (bManualEnabled && bLicenseActive == true);
+                // A manual sync runs one selected profile only.
+                buttonItemStartSync.Enabled = false;
             }
         }
 
@@ -637,7 +638,7 @@ namespace BrareNix
 
             if (e.Button == MouseButtons.Right)
             {
-                buttonItemProfileStartSync.Enabled = (bManualEnabled && bLicenseActive == true);
+                buttonItemProfileStartSync.Enabled = (bManualEnabled && bLicenseActive == true && advTreeMain.SelectedNodes.Count == 1);
                 ShowContextMenu(buttonItemContextProfile);
             }
         }

@@ -71,6 +71,8 @@ namespace BrareNix.Tests
             };
             MasterCategoryList mclList = new MasterCategoryList(service, new Mailbox("anna.becker@brarenix.test"));
             mclList.Load();
+            // A second load replaces the first
+            mclList.Load();
             Dictionary<string, Color> dicColours = ((IEnumerable<Category>)mclList).ToDictionary(c => c.Name, c => c.Color);
             Assert.Equal(3, dicColours.Count);
             Assert.Equal(Color.FromArgb(114, 155, 217), dicColours["Händler"]);

@@ -116,6 +116,8 @@ namespace BrareNix.Tests
             cspDisabled.SyncEnabled = false;
             cspDisabled.SaveProfile();
             siStandIns.clSettings.ServerSyncInterval = 300;
+            // As in the program, whose tray menu installs it: profile callbacks come back on this thread
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             clService.StartService();
             Assert.Equal(ClassSyncService.SyncStatus.WaitState, clService.ActualStatus);
 
@@ -124,6 +126,28 @@ namespace BrareNix.Tests
             StandIns.WaitFor(() => File.Exists(sLog) && File.ReadAllText(sLog).Contains(sExpected));
             Assert.Contains(sExpected, File.ReadAllText(sLog));
             Assert.DoesNotContain("\"Aus\" synchronisiert", File.ReadAllText(sLog));
+
+            // Stopped while a profile syncs, the service stays stopped once that profile has finished
+            StandIns.WaitFor(() => clService.SyncRunning);
+            BrataVanSyncProfile cspRunning = clService.RunningProfile;
+            clService.StopService();
+            StandIns.WaitFor(() => !cspRunning.SyncRunning);
+            Assert.Equal(ClassSyncService.SyncStatus.Stopped, clService.ActualStatus);
+            Assert.False(StandIns.Field<Timer>(clService, "tmSync").Enabled);
+        }
+
+        [Fact]
+        public void EditedProfileKeepsItsSourcesWhenTheClientsAreRefreshed()
+        {
+            BrataVanSyncProfile cspProfile = siStandIns.NewProfile();
+            cspProfile.SyncSources.Add("Amazon");
+            cspProfile.SaveProfile();
+            FormProfile frmProfile = new FormProfile(siStandIns.clSettings, cspProfile);
+            frmProfile.Show();
+            StandIns.Field<ButtonX>(frmProfile, "buttonXjtlRefreshClients").PerformClick();
+            Assert.Equal("eazybusiness", StandIns.Field<DevComponents.DotNetBar.Controls.ComboBoxEx>(frmProfile, "comboBoxExJtlClient").Text);
+            Assert.Equal(new[] { "Amazon" }, StandIns.Field<AdvTree>(frmProfile, "advTreeSources").CheckedNodes.Select(n => n.Text));
+            frmProfile.Close();
         }
     }
 }
