@@ -674,6 +674,12 @@ namespace BrareNix
                     }
                 }
             }
+            else
+            {
+                // The dialog writes its fields into the profile while testing; after a cancel the
+                // list takes the stored profile again, so a manual sync runs what was saved.
+                ReloadProfiles();
+            }
 
             // The service is restarted even when the dialog was cancelled, provided the user had
             // it switched on.

@@ -137,17 +137,36 @@ namespace BrareNix.Tests
         }
 
         [Fact]
-        public void EditedProfileKeepsItsSourcesWhenTheClientsAreRefreshed()
+        public void EditedProfileKeepsItsSourcesOnClientRefreshAndCancelDropsTheChanges()
         {
             BrataVanSyncProfile cspProfile = siStandIns.NewProfile();
             cspProfile.SyncSources.Add("Amazon");
             cspProfile.SaveProfile();
-            FormProfile frmProfile = new FormProfile(siStandIns.clSettings, cspProfile);
-            frmProfile.Show();
-            StandIns.Field<ButtonX>(frmProfile, "buttonXjtlRefreshClients").PerformClick();
-            Assert.Equal("eazybusiness", StandIns.Field<DevComponents.DotNetBar.Controls.ComboBoxEx>(frmProfile, "comboBoxExJtlClient").Text);
-            Assert.Equal(new[] { "Amazon" }, StandIns.Field<AdvTree>(frmProfile, "advTreeSources").CheckedNodes.Select(n => n.Text));
-            frmProfile.Close();
+            FormStatus frmStatus = new FormStatus(siStandIns.clSettings, clCheck, clService, new ServerLog());
+            frmStatus.Show();
+            AdvTree advTree = StandIns.Field<AdvTree>(frmStatus, "advTreeMain");
+            advTree.SelectedNode = advTree.Nodes[0];
+
+            // In the dialog: refresh the clients, then pick the other client and cancel
+            string[] sCheckedAfterRefresh = null;
+            Timer tmDialog = new Timer { Interval = 100 };
+            tmDialog.Tick += (s, e) =>
+            {
+                FormProfile frmProfile = Application.OpenForms.OfType<FormProfile>().FirstOrDefault();
+                if (frmProfile == null) return;
+                tmDialog.Stop();
+                StandIns.Field<ButtonX>(frmProfile, "buttonXjtlRefreshClients").PerformClick();
+                sCheckedAfterRefresh = StandIns.Field<AdvTree>(frmProfile, "advTreeSources").CheckedNodes.Select(n => n.Text).ToArray();
+                StandIns.Field<DevComponents.DotNetBar.Controls.ComboBoxEx>(frmProfile, "comboBoxExJtlClient").SelectedIndex = 1;
+                StandIns.Field<ButtonX>(frmProfile, "buttonXcancel").PerformClick();
+            };
+            tmDialog.Start();
+            typeof(FormStatus).GetMethod("buttonItemEditSyncProfile_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frmStatus, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(new[] { "Amazon" }, sCheckedAfterRefresh);
+            // The list's profile, which a manual sync runs, still holds the stored client
+            Assert.Equal("eazybusiness", ((BrataVanSyncProfile)advTree.Nodes[0].Tag).JtlClient);
+            frmStatus.Close();
         }
     }
 }
