@@ -938,7 +938,7 @@ namespace BrareNix {
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "BrataVan-ContactSync - Profil bearbeiten";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormProfile_FormClosing);
-            this.Load += new System.EventHandler(this.FormSettings_Load);
+            this.Load += new System.EventHandler(this.FormProfile_Load);
             this.panelEx2.ResumeLayout(false);
             this.panelExCategories.ResumeLayout(false);
             this.panelEx1.ResumeLayout(false);

@@ -21,7 +21,7 @@ namespace BrareNix {
 
         }
 
-        private void FormSettings_Load(object sender, EventArgs e) {
+        private void FormProfile_Load(object sender, EventArgs e) {
 
             //
             // prep controls
@@ -120,7 +120,7 @@ namespace BrareNix {
             } else {
 
                 this.Text = rm.GetString("ProfileNewCaption");
-                // Index 1 is the second item added in FormSettings_Load, which is OrdersDESC.
+                // Index 1 is the second item added in FormProfile_Load, which is OrdersDESC.
                 // Reordering those items changes this default.
                 comboBoxExSyncLimitMode.SelectedIndex = 1;
                 // New profiles start with a limit of 1000 contacts. A value of 0 means all
@@ -286,7 +286,7 @@ namespace BrareNix {
                 cspSelected.ExchangeFolderName = selectedFolder.Text;
                 // The folder ID travels in the item's Tag. Convert.ToString turns a null tag into
                 // an empty string.
-                cspSelected.ExchangeFolderID = Convert.ToString(((DevComponents.DotNetBar.ComboBoxItem)comboBoxExExchangeFolder.SelectedItem).Tag);
+                cspSelected.ExchangeFolderID = Convert.ToString(selectedFolder.Tag);
 
             }
 
@@ -502,16 +502,16 @@ namespace BrareNix {
 
                     comboBoxExJtlClient.Items.Clear();
 
-                    foreach (string strFolder in listJtlClients) {
+                    foreach (string strClient in listJtlClients) {
 
                         DevComponents.DotNetBar.ComboBoxItem item = new DevComponents.DotNetBar.ComboBoxItem();
-                        item.Text = strFolder;
+                        item.Text = strClient;
 
                         comboBoxExJtlClient.Items.Add(item);
 
                         // The previous client is reselected by name. If it no longer exists, there
                         // is no selection.
-                        if (strFolder == strJtlSelectedClient) {
+                        if (strClient == strJtlSelectedClient) {
                             comboBoxExJtlClient.SelectedItem = item;
                         }
                     }
