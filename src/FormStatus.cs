@@ -230,18 +230,17 @@ namespace BrareNix
                 lProfilesExisting.Add(nItem);
             }
 
-            DataSet dsData = new DataSet(); ;
-            dsData = clSettings.Database.Query($"SELECT id_profile FROM [P0100_Profiles] ");
+            DataSet dsData = clSettings.Database.Query("SELECT id_profile FROM [P0100_Profiles] ");
             if (dsData.Tables.Count > 0)
             {
                 if (dsData.Tables[0].Rows.Count > 0)
                 {
                     foreach (DataRow dr in dsData.Tables[0].Rows)
                     {
-                        BrataVanSyncProfile invItem = new BrataVanSyncProfile();
-                        invItem.Database = clSettings.Database;
-                        invItem.clBrataVanCheck = clBrataVanCheck;
-                        invItem.LoadProfile(Convert.ToInt32(dr["id_profile"]));
+                        BrataVanSyncProfile cspProfile = new BrataVanSyncProfile();
+                        cspProfile.Database = clSettings.Database;
+                        cspProfile.clBrataVanCheck = clBrataVanCheck;
+                        cspProfile.LoadProfile(Convert.ToInt32(dr["id_profile"]));
 
                         Node noItem = new Node();
 
@@ -251,7 +250,7 @@ namespace BrareNix
                             // Existing nodes are matched by ProfileID and reused, so selection and
                             // sort survive a reload; every node's Tag must hold a
                             // BrataVanSyncProfile or this cast throws.
-                            if (((BrataVanSyncProfile)itmNode.Tag).ProfileID == invItem.ProfileID)
+                            if (((BrataVanSyncProfile)itmNode.Tag).ProfileID == cspProfile.ProfileID)
                             {
                                 bNew = false;
                                 noItem = itmNode;
@@ -277,24 +276,24 @@ namespace BrareNix
                             noItem.NodeMouseUp += new MouseEventHandler(Item_MouseUp);
                         }
 
-                        noItem.Tag = invItem;
-                        noItem.Text = invItem.Name;
+                        noItem.Tag = cspProfile;
+                        noItem.Text = cspProfile.Name;
                         // The mail column shows the user name, or the e-mail address when the user
                         // name is blank or only spaces.
-                        noItem.Cells[1].Text = string.Format(rm.GetString("ProfileExchangeName"), invItem.ExchangeServer, (invItem.ExchangeUserName.Trim() != string.Empty ? invItem.ExchangeUserName : invItem.ExchangeEmail));
-                        noItem.Cells[2].Text = string.Format(rm.GetString("ProfileJtlName"), invItem.JtlServer, invItem.JtlUser);
+                        noItem.Cells[1].Text = string.Format(rm.GetString("ProfileExchangeName"), cspProfile.ExchangeServer, (cspProfile.ExchangeUserName.Trim() != string.Empty ? cspProfile.ExchangeUserName : cspProfile.ExchangeEmail));
+                        noItem.Cells[2].Text = string.Format(rm.GetString("ProfileJtlName"), cspProfile.JtlServer, cspProfile.JtlUser);
                         // DateTime.MinValue marks a profile that has never synced.
-                        if (invItem.LastSync == DateTime.MinValue)
+                        if (cspProfile.LastSync == DateTime.MinValue)
                         {
                             noItem.Cells[3].Text = rm.GetString("SyncLastNever");
                         }
                         else
                         {
-                            noItem.Cells[3].Text = string.Format("{0:g}", invItem.LastSync);
+                            noItem.Cells[3].Text = string.Format("{0:g}", cspProfile.LastSync);
                         }
 
                         noItem.Cells[4].Text = rm.GetString("SyncStatusIdle");
-                        if (invItem.SyncEnabled)
+                        if (cspProfile.SyncEnabled)
                         {
                             noItem.Cells[5].Text = rm.GetString("SyncEnabled");
                         }
@@ -313,9 +312,9 @@ namespace BrareNix
             }
 
             // übrig gebliebene Profile löschen
-            foreach (Node nCompany in lProfilesExisting)
+            foreach (Node nProfile in lProfilesExisting)
             {
-                advTreeMain.Nodes.Remove(nCompany);
+                advTreeMain.Nodes.Remove(nProfile);
             }
 
             advTreeMain.Nodes.Sort();
