@@ -167,20 +167,17 @@ namespace BrareNix
             hsLocalDatabase.DatabaseFile = sLocalDatabaseFile;
             CheckLocalDatabase(hsLocalDatabase);
 
-            DataSet tblSettings = new DataSet();
-            DataTable tblValue = new DataTable();
-
             //Einstellungen auf Standardwerte setzen
             SetStandardSettings();
 
             //Einstellungen laden   
-            tblSettings = hsLocalDatabase.Query("SELECT * FROM [S0200_Settings]");
+            DataSet dsSettings = hsLocalDatabase.Query("SELECT * FROM [S0200_Settings]");
             // Defaults are applied first, so any setting without a row, or with a null value,
             // keeps its default.
-            if (tblSettings.Tables.Count > 0 && tblSettings.Tables[0].Rows.Count > 0)
+            if (dsSettings.Tables.Count > 0 && dsSettings.Tables[0].Rows.Count > 0)
             {                
                 //Einstellungen verarbeiten
-                foreach (DataRow row in tblSettings.Tables[0].Rows)
+                foreach (DataRow row in dsSettings.Tables[0].Rows)
                 {
                     //Prüfen ob Einstellung vorhanden
                     if (row["setting_value"] != System.DBNull.Value)
@@ -206,12 +203,12 @@ namespace BrareNix
 
                         //General sync settings
                         if (sSettingName == "sync_interval") {ServerSyncInterval = Convert.ToInt32(sSettignValue); }
-                        if (sSettingName == "app_guid") {AppGuid = Convert.ToString(sSettignValue); }
+                        if (sSettingName == "app_guid") {AppGuid = sSettignValue; }
                         // Convert.ToDateTime parses with the current culture, while SaveChanges
                         // wrote it with the current culture too; a culture change between runs can
                         // make this throw.
                         if (sSettingName == "app_last") { LastLicenceSync = Convert.ToDateTime(sSettignValue); }
-                        if (sSettingName == "last_token") { LastLicenceToken = Convert.ToString(sSettignValue); }
+                        if (sSettingName == "last_token") { LastLicenceToken = sSettignValue; }
 
                         //Settings for Status tab
                         if (sSettingName == "status_columnwidths") { var values = sSettignValue.Split(','); StatusColumnWidths = Array.ConvertAll(values, int.Parse); }
@@ -235,18 +232,15 @@ namespace BrareNix
         {
             // Never set to false; errors surface as exceptions from SaveValue instead.
             bool blOK = true;
-            DataSet ds = new DataSet();
-            DataTable tbl = new DataTable();
-            
             hsLocalDatabase.DbType = HsDatabase.DatabaseType.SQLite;
             hsLocalDatabase.DatabaseFile = sLocalDatabaseFile;
 
-            ds = hsLocalDatabase.Query("SELECT * FROM [S0200_Settings]");
+            DataSet ds = hsLocalDatabase.Query("SELECT * FROM [S0200_Settings]");
             // Tables is empty only if the query returned nothing at all; then no setting is
             // written and true is still returned.
             if (ds.Tables.Count > 0)
             {
-                tbl = ds.Tables[0];
+                DataTable tbl = ds.Tables[0];
 
                 // Each value is written as its own statement with no transaction, so a failure
                 // part way leaves earlier settings saved.
@@ -332,7 +326,7 @@ namespace BrareNix
             catch (Exception ex)
             {
                 //Unbearbeiteten Fehler weitergeben
-                throw new Exception(ex.Message.ToString());
+                throw new Exception(ex.Message);
             }
         }
     }
