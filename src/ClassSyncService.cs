@@ -56,7 +56,6 @@ namespace BrareNix
         public ClassSyncService()
         {
             RunningProfile = null;
-            tmSync = new Timer();
             tmSync.Tick += TmSync_Tick;
             NextServiceRun = DateTime.MinValue;
         }
@@ -71,7 +70,7 @@ namespace BrareNix
 
         public event EventHandler ServiceStateChanged;
 
-        private void EventProgressChanged()
+        private void OnServiceStateChanged()
         {
             if (ServiceStateChanged != null)
             {
@@ -102,7 +101,7 @@ namespace BrareNix
             {
                 ActualStatus = SyncStatus.NoProfiles;
             }
-            EventProgressChanged();
+            OnServiceStateChanged();
         }
 
         public void RestartService()
@@ -128,7 +127,7 @@ namespace BrareNix
             }
             ActualStatus = SyncStatus.Stopped;
             WriteLog(rm.GetString("ServiceStoppedLog"));
-            EventProgressChanged();
+            OnServiceStateChanged();
         }
 
         public DateTime NextServiceRun { get; private set; }
@@ -164,7 +163,7 @@ namespace BrareNix
         {
             List<BrataVanSyncProfile> lstProfiles = new List<BrataVanSyncProfile>();
 
-            DataSet dsProfiles = clSettings.Database.Query(string.Format("SELECT id_profile FROM [P0100_Profiles] "));
+            DataSet dsProfiles = clSettings.Database.Query("SELECT id_profile FROM [P0100_Profiles] ");
 
             if (dsProfiles.Tables.Count > 0 && dsProfiles.Tables[0].Rows.Count > 0)
             {
@@ -212,7 +211,7 @@ namespace BrareNix
                 tmSync.Start();
             }
 
-            EventProgressChanged();
+            OnServiceStateChanged();
         }
 
         private void RunningProfile_FinishedSync(object sender, EventArgs e)
@@ -236,7 +235,7 @@ namespace BrareNix
                 RunningProfile = null;
                 NextServiceRun = DateTime.Now.AddMilliseconds(clSettings.ServerSyncInterval);
                 tmSync.Start();
-                EventProgressChanged();
+                OnServiceStateChanged();
             }
         }
 

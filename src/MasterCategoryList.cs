@@ -70,7 +70,7 @@ namespace BrareNix {
         /// Connects to the mailbox of the authenticated user of the service.
         /// </remarks>
         /// <param name="service">The service instance.</param>
-        public MasterCategoryList(ExchangeService service) : this(service, (Mailbox)null)
+        public MasterCategoryList(ExchangeService service) : this(service, null)
         {
         }
 
